@@ -233,8 +233,10 @@ namespace LorreDor {
         /* Form showing on doubble click on minimised form
          */
         private void notifyIconMinimise_MouseDoubleClick(object sender, MouseEventArgs e) {
-            Show();
+            // The state is restored before Show, or the resize that Show raises while still
+            // minimised hides the form again.
             WindowState = FormWindowState.Normal;
+            Show();
             notifyIconMinimise.Visible = false;
         }
 

@@ -1538,10 +1538,9 @@ namespace LorreDor
             // leaves unparsed text; if the custom pass consumes everything, its result is kept.
             if (retGS1.getRemnants() != null && retGS1.getRemnants().Length > 0)
             {
-                retGS1 = new GS1();//restart parsing
-                // parseGS1 starts from the original input, so anything the custom pass extracted
-                // is parsed again by the standard rules.
-                retGS1 = parseGS1(input);//parse with standard mapping pattern
+                // parseGS1 goes on from the text the custom pass left, into the same GS1, so the
+                // fields that pass found are kept.
+                retGS1 = parseGS1(retGS1.getRemnants());//parse with standard mapping pattern
             }
 
 
@@ -1605,10 +1604,9 @@ namespace LorreDor
                             // retGS1.
                             return new GS1();
                         }
-                        // Replace removes every occurrence of the matched text, not just the
-                        // leading one. Leading spaces are then trimmed so that the next prefix
-                        // sits at position 0.
-                        input = input.Replace(matches[0].Value, "");
+                        // Only the leading match is cut off. Leading spaces are then trimmed so
+                        // that the next prefix sits at position 0.
+                        input = input.Substring(matches[0].Value.Length);
                         input = input.TrimStart(new char[] { ' ' });
                         i = -1;
                         retGS1.setGS1MatchResult(true);
@@ -1639,7 +1637,8 @@ namespace LorreDor
             string name;
 
             String inputOld = input;
-            retGS1 = new GS1();
+            // retGS1 holds what the custom pass found; only its remnants are cleared.
+            retGS1.setRemnants(null);
             retGS1.resetParsedAICount();
 
             // A leading symbology identifier is skipped: three characters when it starts with ']',
@@ -1707,15 +1706,15 @@ namespace LorreDor
                         }
                         catch (Gs1DuplicateException)
                         {
+                            // A duplicate AI ends parsing with a new empty GS1, discarding every
+                            // field found so far; it keeps the input as remnants.
+                            retGS1 = new GS1();
                             retGS1.setRemnants(inputOld);
                             retGS1.setGS1MatchResult(false);
-                            // A duplicate AI ends parsing with a new empty GS1, discarding every
-                            // field found so far.
-                            return new GS1();
+                            return retGS1;
                         }
-                        // Replace removes every occurrence of the matched text, so identical text
-                        // later in the input is removed as well.
-                        input = input.Replace(matches[0].Value, "");
+                        // Patterns are anchored, so the match is cut off the front only.
+                        input = input.Substring(matches[0].Value.Length);
                         i = -1;
                         retGS1.setGS1MatchResult(true);
                     }

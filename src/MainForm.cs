@@ -17,11 +17,15 @@ namespace LorreDor {
         public Settings appSettings = new Settings();
         private readonly SynchronizationContext _context; // Used to run inside bacgkround threads
         public string fakeInput { get; private set; } = ""; // Used to simulate input for debugging purposes
+        private string receivedInput = ""; // Port bytes of a scan not yet ended by a line break
         private InputSimulator sim = new InputSimulator(); // InputSimulator class instance
         private IWshRuntimeLibrary.WshShell shell = new IWshRuntimeLibrary.WshShell();
 
         public MainForm() {
             InitializeComponent();
+            // Captured before the port opens, so the serial event thread can post UI updates
+            // through it.
+            _context = SynchronizationContext.Current;
             
             appSettings = appSettings.LoadSettings();
             FillSettings();
@@ -33,9 +37,6 @@ namespace LorreDor {
             {
                 StartInputCommunication();
             }
-
-            // Captured so the serial event thread can post UI updates through it.
-            _context = SynchronizationContext.Current;
         }
 
         /* Checks if we have checked / unchecked serialport input checkbox
@@ -53,9 +54,13 @@ namespace LorreDor {
                 var ports = SerialPort.GetPortNames();
                 cbSerialPort.DataSource = ports;
                 cbSerialPort.Enabled = true;
+                // The port shown first is taken as chosen, unless the settings are being filled.
+                if (!initialFill && cbSerialPort.SelectedItem != null)
+                    comboBoxSerialPort_SelectionChangeCommitted(sender, e);
 
                 cbCOMBaudRates.DataSource = CommonFunctions.SupportedBaudRates;
                 cbCOMBaudRates.Enabled = true;
+                cbCOMBaudRates.SelectedIndex = cbCOMBaudRates.FindStringExact(appSettings.LKWSettings.COMPortBaudRate.ToString());
             } else {
                 cbSerialPort.Enabled = false;
                 cbCOMBaudRates.Enabled = false;
@@ -149,8 +154,8 @@ namespace LorreDor {
             }
 
             // The typing loop sends Enter only for '\r', so lone '\n' line breaks are widened to
-            // CRLF before editing.
-            appSettings.LKWSettings.OutputFormattingString = appSettings.LKWSettings.OutputFormattingString.Replace("\n", "\r\n");
+            // CRLF before editing; CRLF breaks stay as they are.
+            appSettings.LKWSettings.OutputFormattingString = appSettings.LKWSettings.OutputFormattingString.Replace("\r\n", "\n").Replace("\n", "\r\n");
             seOutputSettings.Text = appSettings.LKWSettings.OutputFormattingString;
             cbAutoStart.Checked = appSettings.LKWSettings.AutoStart;
 
@@ -301,7 +306,15 @@ namespace LorreDor {
             // A non-empty fakeInput takes the place of the port read, so the debug buttons can
             // drive this handler with null arguments; it is reset below so the next real event
             // reads the port again.
-            string input = fakeInput == "" ? serialPortCom.ReadExisting() : fakeInput;
+            // A scan's bytes may arrive over several events; they are gathered until the
+            // scanner's closing line break, and line breaks left before a scan are dropped.
+            if (fakeInput == "") {
+                receivedInput = (receivedInput + serialPortCom.ReadExisting()).TrimStart('\r', '\n');
+                if (!receivedInput.EndsWith("\r") && !receivedInput.EndsWith("\n"))
+                    return;
+            }
+            string input = fakeInput == "" ? receivedInput : fakeInput;
+            receivedInput = "";
 
             // The untrimmed text is kept so that, when neither standard matches, the scan is typed
             // exactly as received, including any trailing CR/LF.
@@ -592,6 +605,8 @@ namespace LorreDor {
                 appSettings.LKWSettings.KeyboardEmulationType = Settings.LKWSettingsClass.SendType.SimInput;
             else
                 appSettings.LKWSettings.KeyboardEmulationType = Settings.LKWSettingsClass.SendType.SendKey;
+            if (!initialFill)
+                settingsChanged = true;
         }
     }
 }

@@ -36,6 +36,20 @@ namespace LorreDor.Tests
             Assert.True(parser.parse("1P4711 1TABC12").isGS1());
             Assert.Equal("4711", parser.getValueFromGS1Class("01"));
             Assert.Equal("ABC12", parser.getValueFromGS1Class("10"));
+
+            // Standard fields after a prefix are read on, and the prefix's value is kept.
+            Assert.True(parser.parse("1P4711 17231200").isGS1());
+            Assert.Equal("4711", parser.getValueFromGS1Class("01"));
+            Assert.Equal("231200", parser.getValueFromGS1Class("17"));
+        }
+
+        [Fact]
+        public void LaterFieldKeepsTheTextOfAnEarlierOne()
+        {
+            var parser = new GS1Parser();
+
+            Assert.True(parser.parse("0107611711502696" + "17231200" + "10A17231200").isGS1());
+            Assert.Equal("A17231200", parser.getValueFromGS1Class("10"));
         }
 
         [Theory]

@@ -43,6 +43,36 @@ namespace LorreDor.Tests
         }
 
         [Fact]
+        public void TemplateWithCrLfBreaksIsLoadedUnchanged()
+        {
+            Ui.Run(() =>
+            {
+                Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Settings"));
+                File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Settings", "LKWSettings.xml"),
+                    "<Settings><LKWSettings><OutputFormattingString>A&#xD;&#xA;B</OutputFormattingString></LKWSettings></Settings>");
+                using (var form = new MainForm())
+                    Assert.Equal("A\r\nB", Ui.Field<EasyScintilla.SimpleEditor>(form, "seOutputSettings").Text);
+            });
+        }
+
+        [Fact]
+        public void TickingSerialInputTakesTheShownPortAndSpeed()
+        {
+            Ui.Run(() =>
+            {
+                using (new Scanner())
+                using (MainForm form = ShownMainForm())
+                {
+                    Ui.Field<CheckBox>(form, "cbUseSerialInput").Checked = true;
+
+                    Assert.NotEqual("", form.appSettings.LKWSettings.COMPort);
+                    Assert.Equal(Ui.Field<ComboBox>(form, "cbSerialPort").Text, form.appSettings.LKWSettings.COMPort);
+                    Assert.Equal("115200", Ui.Field<ComboBox>(form, "cbCOMBaudRates").Text);
+                }
+            });
+        }
+
+        [Fact]
         public void SaveMenuWritesTheChangedTemplate()
         {
             Ui.Run(() =>

@@ -48,10 +48,10 @@ namespace LorreDor.Tests
     public class ScanJobTests
     {
         /// <summary>
-        /// Starts the wedge on the scanner's port with the template, sends one scan and returns
-        /// what was typed, with the form for a look at its status.
+        /// Starts the wedge on the scanner's port with the template, sends one scan, in the parts
+        /// given, and returns what was typed, with the form for a look at its status.
         /// </summary>
-        private static string TypedFromScan(string template, string scan, Settings.LKWSettingsClass.SendType sendType, Action<MainForm> inspect = null)
+        private static string TypedFromScan(string template, Settings.LKWSettingsClass.SendType sendType, Action<MainForm> inspect, params string[] scan)
         {
             string typed = null;
             Ui.Run(() =>
@@ -73,7 +73,12 @@ namespace LorreDor.Tests
                     {
                         using (var form = new MainForm())
                         {
-                            scanner.Scan(scan);
+                            for (int part = 0; part < scan.Length; part++)
+                            {
+                                if (part > 0)
+                                    Thread.Sleep(300);
+                                scanner.Scan(scan[part]);
+                            }
                             Assert.True(Ui.WaitFor(() => output.ToString().EndsWith("\n")));
                             typed = output.ToString();
                             inspect?.Invoke(form);
@@ -96,7 +101,7 @@ namespace LorreDor.Tests
             var clock = Stopwatch.StartNew();
 
             string typed = TypedFromScan("GTIN:$GS1{01}$IFEXISTS[ LOT:$GS1{10}]$IFEXISTS[ SN:$GS1{21}]$PAUSE[500] EXP:$GS1{17} (1+1)\n",
-                "0107611711502696100049185\u001D17231200\r\n", sendType);
+                sendType, null, "0107611711502696100049185\u001D17231200\r\n");
 
             Assert.Equal(expected, typed);
             Assert.True(clock.ElapsedMilliseconds >= 500);
@@ -106,9 +111,18 @@ namespace LorreDor.Tests
         public void HibcScanFillsHibcKeys()
         {
             string typed = TypedFromScan("$HIBC{LIC}|$HIBC{PCN}|$HIBC{LOT}|$HIBC{SERIAL}|$HIBC{PROD_DATE}|$HIBC{QUANTITY}$IFEXISTS[|$HIBC{EXPIRATION_DATE}]|$GS1{01}\n",
-                "+J015201361071/$LOTSTEVKA/S6285470266/16D20210202/Q06Q\r\n", Settings.LKWSettingsClass.SendType.SendKey);
+                Settings.LKWSettingsClass.SendType.SendKey, null, "+J015201361071/$LOTSTEVKA/S6285470266/16D20210202/Q06Q\r\n");
 
             Assert.Equal("J015|20136107|LOTSTEVKA|6285470266|20210202|06|$GS1{01}\r\n", typed);
+        }
+
+        [Fact]
+        public void ScanArrivingInPartsIsTypedOnce()
+        {
+            string typed = TypedFromScan("GTIN:$GS1{01} EXP:$GS1{17}\n", Settings.LKWSettingsClass.SendType.SendKey, null,
+                "0107611711502696", "17231200\r\n");
+
+            Assert.Equal("GTIN:7611711502696 EXP:231200\r\n", typed);
         }
 
         [Theory]
@@ -117,8 +131,8 @@ namespace LorreDor.Tests
         public void CodeOfNeitherStandardIsTypedRawWithMessage(string scan, string message)
         {
             string shown = null;
-            string typed = TypedFromScan("$GS1{01}\n", scan, Settings.LKWSettingsClass.SendType.SendKey,
-                form => Assert.True(Ui.WaitFor(() => (shown = Ui.Field<TextBox>(form, "seOutput").Text).Contains(message))));
+            string typed = TypedFromScan("$GS1{01}\n", Settings.LKWSettingsClass.SendType.SendKey,
+                form => Assert.True(Ui.WaitFor(() => (shown = Ui.Field<TextBox>(form, "seOutput").Text).Contains(message))), scan);
 
             Assert.Equal(scan, typed);
             Assert.Contains(message, shown);

@@ -41,7 +41,7 @@ namespace LorreDor
             dataGridMnemonicsGS1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             dataGridMnemonicsGS1.Size = new System.Drawing.Size(384, 394);
             dataGridMnemonicsGS1.TabIndex = 1;
-            dataGridMnemonicsGS1.CellDoubleClick += dataGridMnemonics_CellContentDoubleClick;
+            dataGridMnemonicsGS1.CellDoubleClick += dataGridMnemonicsGS1_CellDoubleClick;
             tabControlItems.Controls.Add(tabPageGS1);
             tabControlItems.Controls.Add(tabPageHIBC);
             tabControlItems.Dock = DockStyle.Fill;
@@ -85,7 +85,7 @@ namespace LorreDor
             this.Name = "InsertMnemonic";
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "izberite identifikator";
-            this.Load += InsertPlaceholderForm_Load;
+            this.Load += InsertMnemonic_Load;
             ((System.ComponentModel.ISupportInitialize)dataGridMnemonicsGS1).EndInit();
             tabControlItems.ResumeLayout(false);
             tabPageGS1.ResumeLayout(false);

@@ -21,7 +21,7 @@ namespace LorreDor
             InitializeComponent();
         }
 
-        private void InsertPlaceholderForm_Load(object sender, EventArgs e)
+        private void InsertMnemonic_Load(object sender, EventArgs e)
         {
             LoadMnemonics();
         }
@@ -68,7 +68,7 @@ namespace LorreDor
 
         }
 
-        private void dataGridMnemonics_CellContentDoubleClick(object sender, DataGridViewCellEventArgs e)
+        private void dataGridMnemonicsGS1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             // A header double-click gives RowIndex -1; ignoring it keeps the dialog open and
             // avoids indexing Rows[-1].

@@ -34,7 +34,7 @@ namespace LorreDor.Tests
                     Assert.Equal("A$IFEXISTS[$PAUSE[1000]]B", editor.Text);
 
                     editor.CurrentPosition = 1;
-                    Ui.OnNextDialog(dialog => Ui.Call(dialog, "dataGridMnemonics_CellContentDoubleClick", null, new DataGridViewCellEventArgs(0, 3)));
+                    Ui.OnNextDialog(dialog => Ui.Call(dialog, "dataGridMnemonicsGS1_CellDoubleClick", null, new DataGridViewCellEventArgs(0, 3)));
                     Ui.Call(form, "btnGS1AI_Click", null, EventArgs.Empty);
                     Assert.Equal("A$GS1{10}$IFEXISTS[$PAUSE[1000]]B", editor.Text);
                     Assert.Equal(editor.Text, form.appSettings.LKWSettings.OutputFormattingString);

@@ -32,8 +32,8 @@ namespace LorreDor {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LorreDor.MainForm));
             this.LKWTabControl = new System.Windows.Forms.TabControl();
             this.tabInsight = new System.Windows.Forms.TabPage();
-            this.button1 = new System.Windows.Forms.Button();
-            this.button2 = new System.Windows.Forms.Button();
+            this.btnTestHIBC = new System.Windows.Forms.Button();
+            this.btnTestGS1 = new System.Windows.Forms.Button();
             this.seOutput = new EasyScintilla.SimpleEditor();
             this.pnlInsightControl = new System.Windows.Forms.Panel();
             this.cbAutoStart = new System.Windows.Forms.CheckBox();
@@ -42,7 +42,7 @@ namespace LorreDor {
             this.gbOutputSettings = new System.Windows.Forms.GroupBox();
             this.seOutputSettings = new EasyScintilla.SimpleEditor();
             this.pnlDelay = new System.Windows.Forms.Panel();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.gbKeyboardEmulationType = new System.Windows.Forms.GroupBox();
             this.rbUseSendKey = new System.Windows.Forms.RadioButton();
             this.rbUseInputSim = new System.Windows.Forms.RadioButton();
             this.numericDelay = new System.Windows.Forms.NumericUpDown();
@@ -71,7 +71,7 @@ namespace LorreDor {
             this.tabSettings.SuspendLayout();
             this.gbOutputSettings.SuspendLayout();
             this.pnlDelay.SuspendLayout();
-            this.groupBox1.SuspendLayout();
+            this.gbKeyboardEmulationType.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numericDelay)).BeginInit();
             this.pnlTools.SuspendLayout();
             this.gbInputSettings.SuspendLayout();
@@ -93,8 +93,8 @@ namespace LorreDor {
             // 
             // tabInsight
             // 
-            this.tabInsight.Controls.Add(this.button1);
-            this.tabInsight.Controls.Add(this.button2);
+            this.tabInsight.Controls.Add(this.btnTestHIBC);
+            this.tabInsight.Controls.Add(this.btnTestGS1);
             this.tabInsight.Controls.Add(this.seOutput);
             this.tabInsight.Controls.Add(this.pnlInsightControl);
             this.tabInsight.Location = new System.Drawing.Point(4, 22);
@@ -105,27 +105,27 @@ namespace LorreDor {
             this.tabInsight.Text = "Vpogled";
             this.tabInsight.UseVisualStyleBackColor = true;
             // 
-            // button1
+            // btnTestHIBC
             // 
-            this.button1.Location = new System.Drawing.Point(482, 244);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(75, 23);
-            this.button1.TabIndex = 9;
-            this.button1.Text = "HIBC TEST";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Visible = false;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnTestHIBC.Location = new System.Drawing.Point(482, 244);
+            this.btnTestHIBC.Name = "btnTestHIBC";
+            this.btnTestHIBC.Size = new System.Drawing.Size(75, 23);
+            this.btnTestHIBC.TabIndex = 9;
+            this.btnTestHIBC.Text = "HIBC TEST";
+            this.btnTestHIBC.UseVisualStyleBackColor = true;
+            this.btnTestHIBC.Visible = false;
+            this.btnTestHIBC.Click += new System.EventHandler(this.btnTestHIBC_Click);
             // 
-            // button2
+            // btnTestGS1
             // 
-            this.button2.Location = new System.Drawing.Point(482, 273);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(75, 23);
-            this.button2.TabIndex = 7;
-            this.button2.Text = "GS1 TEST";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Visible = false;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.btnTestGS1.Location = new System.Drawing.Point(482, 273);
+            this.btnTestGS1.Name = "btnTestGS1";
+            this.btnTestGS1.Size = new System.Drawing.Size(75, 23);
+            this.btnTestGS1.TabIndex = 7;
+            this.btnTestGS1.Text = "GS1 TEST";
+            this.btnTestGS1.UseVisualStyleBackColor = true;
+            this.btnTestGS1.Visible = false;
+            this.btnTestGS1.Click += new System.EventHandler(this.btnTestGS1_Click);
             // 
             // seOutput
             // 
@@ -216,7 +216,7 @@ namespace LorreDor {
             // 
             // pnlDelay
             // 
-            this.pnlDelay.Controls.Add(this.groupBox1);
+            this.pnlDelay.Controls.Add(this.gbKeyboardEmulationType);
             this.pnlDelay.Controls.Add(this.numericDelay);
             this.pnlDelay.Controls.Add(this.lblDelayBetweenChars);
             this.pnlDelay.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -226,16 +226,16 @@ namespace LorreDor {
             this.pnlDelay.Size = new System.Drawing.Size(551, 77);
             this.pnlDelay.TabIndex = 4;
             // 
-            // groupBox1
+            // gbKeyboardEmulationType
             // 
-            this.groupBox1.Controls.Add(this.rbUseSendKey);
-            this.groupBox1.Controls.Add(this.rbUseInputSim);
-            this.groupBox1.Location = new System.Drawing.Point(0, 31);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(548, 43);
-            this.groupBox1.TabIndex = 4;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Text = "Način delovanja izhoda";
+            this.gbKeyboardEmulationType.Controls.Add(this.rbUseSendKey);
+            this.gbKeyboardEmulationType.Controls.Add(this.rbUseInputSim);
+            this.gbKeyboardEmulationType.Location = new System.Drawing.Point(0, 31);
+            this.gbKeyboardEmulationType.Name = "gbKeyboardEmulationType";
+            this.gbKeyboardEmulationType.Size = new System.Drawing.Size(548, 43);
+            this.gbKeyboardEmulationType.TabIndex = 4;
+            this.gbKeyboardEmulationType.TabStop = false;
+            this.gbKeyboardEmulationType.Text = "Način delovanja izhoda";
             // 
             // rbUseSendKey
             // 
@@ -474,8 +474,8 @@ namespace LorreDor {
             this.gbOutputSettings.ResumeLayout(false);
             this.pnlDelay.ResumeLayout(false);
             this.pnlDelay.PerformLayout();
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
+            this.gbKeyboardEmulationType.ResumeLayout(false);
+            this.gbKeyboardEmulationType.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numericDelay)).EndInit();
             this.pnlTools.ResumeLayout(false);
             this.gbInputSettings.ResumeLayout(false);
@@ -517,12 +517,12 @@ namespace LorreDor {
         private Panel pnlDelay;
         private NumericUpDown numericDelay;
         private Label lblDelayBetweenChars;
-        private Button button2;
+        private Button btnTestGS1;
         private Button btnInsertIf;
         private EasyScintilla.SimpleEditor seOutput;
         private Button btnInsertPause;
-        private Button button1;
-        private GroupBox groupBox1;
+        private Button btnTestHIBC;
+        private GroupBox gbKeyboardEmulationType;
         private RadioButton rbUseSendKey;
         private RadioButton rbUseInputSim;
     }

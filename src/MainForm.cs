@@ -564,7 +564,7 @@ namespace LorreDor {
             }
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btnTestGS1_Click(object sender, EventArgs e)
         {
             // Debug purposes
             seOutput.Text = "";
@@ -573,7 +573,7 @@ namespace LorreDor {
             fakeInput = "0107611711502696100049185\u001D17231200";
             serialPortCom_DataReceived(null, null);
         }
-        private void button1_Click(object sender, EventArgs e)
+        private void btnTestHIBC_Click(object sender, EventArgs e)
         {
             // Debug purposes
             seOutput.Text = "";

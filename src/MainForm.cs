@@ -417,11 +417,11 @@ namespace LorreDor {
             // "$PAUSE[1000]" gives 1000. A non-numeric body gives 0, so there is no wait, but the
             // token is still skipped.
             string justNumberValue = value.Replace("$PAUSE[", "").Replace("]", "");
-            int toRetrun = 0;
+            int pauseLength = 0;
 
-            if (Int32.TryParse(justNumberValue, out toRetrun))
+            if (Int32.TryParse(justNumberValue, out pauseLength))
             {
-                return toRetrun;
+                return pauseLength;
             }
             return 0;
         }
@@ -456,11 +456,11 @@ namespace LorreDor {
 
             // Only one placeholder family is filled per scan. Placeholders of the other family
             // stay in the output as literal text.
-            Regex gs1Regex = null;
+            Regex placeholderRegex = null;
             if (gs1.isGS1())
-                gs1Regex = new Regex(@"\$GS1\{\w+\}");
+                placeholderRegex = new Regex(@"\$GS1\{\w+\}");
             else if(hibcResult == HibcBarcode.ResultCode.Success)
-                gs1Regex = new Regex(@"\$HIBC\{\w+\}");
+                placeholderRegex = new Regex(@"\$HIBC\{\w+\}");
 
             /* Regex pattern for matching parameter from formatting string
              */
@@ -470,10 +470,10 @@ namespace LorreDor {
                 // Singleline lets a conditional block span lines. The block ends at the first ']',
                 // so a $PAUSE[..] inside one cuts it short.
                 Regex ifRegex = new Regex(@"\$IFEXISTS\[(.*?)\]", RegexOptions.Singleline);
-                if (gs1Regex != null)
+                if (placeholderRegex != null)
                 {
 
-                    MatchCollection matches = gs1Regex.Matches(printString);
+                    MatchCollection matches = placeholderRegex.Matches(printString);
 
                     MatchCollection ifMatches = ifRegex.Matches(printString);
                     //Matching if exists

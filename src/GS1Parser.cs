@@ -1567,7 +1567,6 @@ namespace LorreDor
         private GS1 parseCustomPatterns(String input)
         {
             String ai;
-            String name;
 
 
             String inputOld = input;
@@ -1579,7 +1578,6 @@ namespace LorreDor
             for (int i = 0; i < getCustomPatterns().Count(); i++)
             {
                 ai = getCustomPatterns()[i][0];
-                name = getCustomPatterns()[i][1];
 
                 //construct pattern
                 Regex reg = new Regex(getCustomPatterns()[i][2]);
@@ -1634,7 +1632,6 @@ namespace LorreDor
             int max;
             String type;
             String pattern;
-            string name;
 
             String inputOld = input;
             // retGS1 holds what the custom pass found; only its remnants are cleared.
@@ -1649,16 +1646,12 @@ namespace LorreDor
             else if (input.StartsWith("C"))
                 input = input.Substring(2);
 
-            int inputLength = input.Length;
-            int tmpInputLength = input.Length;
-
             // Patterns are anchored with '^', so fields are taken strictly from the front. After
             // each match, i = -1 restarts the scan from the first AI, which lets fields appear in
             // any order. The loop ends when no AI matches or the input is empty.
             for (int i = 0; i < getKnownAIs().Count(); i++)
             {
                 ai = getKnownAIs()[i][0];
-                name = getKnownAIs()[i][1];
                 min = Convert.ToInt32(getKnownAIs()[i][2]);
                 max = Convert.ToInt32(getKnownAIs()[i][3]);
                 type = getKnownAIs()[i][4];
